@@ -194,8 +194,8 @@ namespace Assets.Scripts.Models.Interactive
             if(this._processStatus.ItemProcessing != ItemBase.ItemBaseNull && this._processStatus.SkipPrice > 0)
             {
                 var moneyAmount = this._gameManager.DataManager.ShopManager.GameMoney.GetMoneyAmount();
-                // Requires strictly more money than the price, so exactly the price is not enough.
-                if(moneyAmount > this._processStatus.SkipPrice)
+                // Exactly the price is enough.
+                if(moneyAmount >= this._processStatus.SkipPrice)
                 {
                     this._gameManager.DataManager.ShopManager.GameMoney.WriteMoney(moneyAmount - this._processStatus.SkipPrice, -this._processStatus.SkipPrice);
                     FinalizeItem();
