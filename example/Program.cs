@@ -85,17 +85,24 @@ public static class Host
         while ((line = input.ReadLine()) != null && line.Trim() != "quit")
         {
             var words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
-            var panel = panelObject.GetComponent<CampfirePanel>();
-            switch (words.Length > 0 ? words[0] : string.Empty)
+            if (words.Length == 0)
             {
-                case "use" when words.Length > 1 && words[1] == "campfire":
+                continue;
+            }
+
+            var panel = panelObject.GetComponent<CampfirePanel>();
+            var tap = words.Length > 1 ? words[0] + " " + words[1] : words[0];
+            switch (tap)
+            {
+                case "use campfire":
                     level.Campfire.Use(player);
                     break;
-                case "use" when words.Length > 1 && words[1] == "bed":
+                case "use bed":
                     level.Bed.Use(player);
                     output.WriteLine("How many hours to sleep? One hour costs " + UiSleepOnBedView.SKIP_ONE_HOUR_PRICE + " coins.");
-                    break;
-                case "put" when words.Length > 3:
+                    continue;
+                case "put fuel":
+                case "put source":
                     var inventory = words[1] == "fuel" ? level.Campfire.FuelInventory : level.Campfire.SourceInventory;
                     InventoryController.Add(inventory, FactoryManager.ItemHolderFactory.GetItem(words[2], int.Parse(words[3])));
                     break;
@@ -108,34 +115,34 @@ public static class Host
                 case "skip" when panel != null:
                     panel.OnSkipClick();
                     break;
-                case "wait" when words.Length > 1:
+                case var _ when words[0] == "wait":
                     Frames(level, float.Parse(words[1]));
                     break;
-                case "sleep" when words.Length > 1 && game.DisplayManager.CurrentDialogView is UiSleepOnBedView dialog && dialog.gameObject.activeSelf:
+                case var _ when words[0] == "sleep" && game.DisplayManager.CurrentDialogView is UiSleepOnBedView dialog && dialog.gameObject.activeSelf:
                     player.PlayerUiController.ShowLogText(string.Empty);
                     dialog.OnSkipHoursClick(int.Parse(words[1]));
                     output.WriteLine("Game clock: " + game.DataManager.MainGameLogic.LevelManager.WorldEnvironmentController.GameTimeController.RealTimeSeconds
                         + " s, energy: " + player.PlayerStatsController.LiveStats.Energy.Value
                         + ", coins: " + game.DataManager.ShopManager.GameMoney.GetMoneyAmount());
-                    break;
+                    if (!string.IsNullOrEmpty(player.PlayerUiController.GameScreenView.LogText))
+                    {
+                        output.WriteLine("Log: " + player.PlayerUiController.GameScreenView.LogText);
+                    }
+
+                    continue;
                 case "language":
                     output.WriteLine("Language: " + game.SettingsManager.SetAndReturnNextLanguage());
-                    break;
+                    continue;
                 default:
                     output.WriteLine("Unknown tap: " + line);
-                    break;
+                    continue;
             }
 
-            if (!string.IsNullOrEmpty(player.PlayerUiController.GameScreenView.LogText))
+            panel = panelObject.GetComponent<CampfirePanel>();
+            if (panel != null && panelObject.gameObject.activeSelf)
             {
-                output.WriteLine("Log: " + player.PlayerUiController.GameScreenView.LogText);
-                player.PlayerUiController.ShowLogText(string.Empty);
-            }
-
-            if (panelObject.gameObject.activeSelf && panelObject.GetComponent<CampfirePanel>() != null && words.Length > 0 && words[0] != "language" && words[0] != "sleep")
-            {
-                panelObject.GetComponent<CampfirePanel>().Refresh();
-                output.WriteLine(panelObject.GetComponent<CampfirePanel>().Text);
+                panel.Refresh();
+                output.WriteLine(panel.Text);
             }
         }
     }
