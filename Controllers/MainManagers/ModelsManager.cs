@@ -3,6 +3,7 @@ namespace Assets.Scripts.Controllers.MainManagers
     using System.Collections.Generic;
     using GameReferences;
     using Models.Items;
+    using Tools.WorkWithFiles;
 
     /// <summary>
     /// Holds the game's data read from the references.
@@ -20,12 +21,7 @@ namespace Assets.Scripts.Controllers.MainManagers
                 modelsData.AllItems[item.Names[0]] = item;
             }
 
-            var panelViewsJson = new JSONObject(referencesManager.GetReference(ReferencesNames.CustomPanelViews));
-            for (int i = 0; i < panelViewsJson.keys.Count; i++)
-            {
-                modelsData.CustomPanelViews[panelViewsJson.keys[i]] = panelViewsJson.list[i];
-            }
-
+            modelsData.CustomPanelViews = MyJsonHelper.GetDictStringObject(new JSONObject(referencesManager.GetReference(ReferencesNames.CustomPanelViews)));
             ModelsData = modelsData;
         }
     }
@@ -37,6 +33,6 @@ namespace Assets.Scripts.Controllers.MainManagers
         /// </summary>
         public Dictionary<string, ItemBase> AllItems { get; private set; } = new Dictionary<string, ItemBase>();
 
-        public Dictionary<string, JSONObject> CustomPanelViews { get; private set; } = new Dictionary<string, JSONObject>();
+        public Dictionary<string, JSONObject> CustomPanelViews { get; set; }
     }
 }

@@ -49,13 +49,18 @@ namespace Assets.Scripts.Tools.WorkWithFiles
         public static Dictionary<string, JSONObject> GetDictStringObject(JSONObject json, string name)
         {
             var field = json[name];
+            return IsAbsent(field) ? new Dictionary<string, JSONObject>() : GetDictStringObject(field);
+        }
+
+        /// <summary>
+        /// The object's own fields by name.
+        /// </summary>
+        public static Dictionary<string, JSONObject> GetDictStringObject(JSONObject objectJson)
+        {
             var result = new Dictionary<string, JSONObject>();
-            if (!IsAbsent(field))
+            for (int i = 0; i < objectJson.keys.Count; i++)
             {
-                for (int i = 0; i < field.keys.Count; i++)
-                {
-                    result[field.keys[i]] = field.list[i];
-                }
+                result[objectJson.keys[i]] = objectJson.list[i];
             }
 
             return result;
