@@ -115,6 +115,18 @@ public class CampfireTests : GameTest
         Assert.Equal(0, money.GetMoneyAmount());
         Assert.Equal("cooked_meat x1", Slot(campfire.DestinationInventory, 0));
         Assert.Same(ItemBase.ItemBaseNull, campfire.GetWorkStatus().ItemProcessing);
+
+        // The fire goes out with the next item at 100 of 120 s; after it the following item costs the full price.
+        this.Put(campfire.FuelInventory, "wood", 5);
+        this.Put(campfire.SourceInventory, "raw_meat", 2);
+        Host.Frames(this._level, 110f);
+        Assert.False(campfire.GetWorkStatus().OnProgress);
+        money.WriteMoney(12, 12);
+        campfire.SkipIteration();
+        Assert.Equal(10, money.GetMoneyAmount());
+        campfire.SkipIteration();
+        Assert.Equal(0, money.GetMoneyAmount());
+        Assert.Equal("cooked_meat x3", Slot(campfire.DestinationInventory, 0));
     }
 
     [Fact]

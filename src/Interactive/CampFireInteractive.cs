@@ -189,8 +189,8 @@ namespace Assets.Scripts.Models.Interactive
 
         public void SkipIteration()
         {
-            // SkipPrice is 0 until the first timed update, so a skip right after starting is
-            // ignored.
+            // SkipPrice is 0 until the first timed update, so a skip right after the first start
+            // is ignored.
             if(this._processStatus.ItemProcessing != ItemBase.ItemBaseNull && this._processStatus.SkipPrice > 0)
             {
                 var moneyAmount = this._gameManager.DataManager.ShopManager.GameMoney.GetMoneyAmount();
@@ -261,8 +261,9 @@ namespace Assets.Scripts.Models.Interactive
             this._processStatus.ItemProcessing = ItemBase.ItemBaseNull;
             this._processStatus.CurrentResourceConversionTime = 0;
             // Pulls the next source item straight away, so cooking continues without another
-            // start.
+            // start; a new item costs the full price to skip, even while the fire is out.
             ProcessSourceItem();
+            this._processStatus.SkipPrice = this._processStatus.FullSkipPrice;
 
             if (this._panel != null)
             {
