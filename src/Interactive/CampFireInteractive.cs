@@ -204,13 +204,13 @@ namespace Assets.Scripts.Models.Interactive
         }
 
         //process item by inventory resources
-        private void UpdateWorkingTime(float deltaTime, bool updateSKipPrice = true)
+        private void UpdateWorkingTime(float deltaTime, bool updateSkipPrice = true)
         {
             this._processStatus.CurrentFuelBurnTime += deltaTime;
             if (this._processStatus.ItemProcessing != ItemBase.ItemBaseNull)
             {
                 this._processStatus.CurrentResourceConversionTime += deltaTime;
-                if (updateSKipPrice)
+                if (updateSkipPrice)
                 {
                     // Price is proportional to remaining cooking time and rounded up, e.g. 30 of
                     // 120 seconds done gives ceil(10 * 0.75) = 8.
